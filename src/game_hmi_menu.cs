@@ -706,7 +706,7 @@ public class game_hmi_menu : MonoBehaviour {
         if(ui_ads_help_panel_display_enable==1)
         {
             g_ui_ads_help_panel.transform.localPosition = ui_ads_help_panel_position;
-            int ads_status = g_ui_ads_help_panel.GetComponent<Ads_video_control>().current_ads_status;
+            ref int ads_status = ref g_ui_ads_help_panel.GetComponent<Ads_video_control>().current_ads_status; // ref: "ads_status=0" below takes the reply, so a retry panel opened later does not act on it
             switch(ads_status)
             {
                 case 0:// Ads not execited yet
