@@ -25,8 +25,9 @@ public static class BattleScene
         new GameObject("Terrain").AddComponent<Terrain>();
         new GameObject("game_manager").AddComponent<game_manager>();
 
-        // Prefabs: fighters, the three enemy leader bodies (the first is shrunk to 0.07 by
-        // platoon_ctl), the meteor, the giant and blank effects.
+        // Prefabs: fighters (drag holds their pushes to a walk), the three enemy leader bodies (the
+        // first is shrunk to 0.07 by platoon_ctl), the meteor (no drag: gravity alone makes its arc),
+        // the giant and blank effects.
         GameObject people = Body(EngineHost.CreatePrefab("people"), 0.4f, 5f);
         people.AddComponent<SpriteRenderer>();
         people.AddComponent<people_ctl>();
@@ -58,13 +59,24 @@ public static class BattleScene
 
         GameObject watched = new GameObject("watched_object");
         watched.AddComponent<watched_object_ctl>();
-        platoon_ctl player = Platoon("platoon1", 28, people, bodies, watched, explosion, smoke, goalEffect, giant);
+        platoon_ctl player = Platoon("platoon1", 28), enemy = Platoon("platoon2", 13);
+        foreach (platoon_ctl army in new[] { player, enemy })
+        {
+            army.prefab_people = people;
+            army.g_my_body1 = bodies[0];
+            army.g_my_body2 = bodies[1];
+            army.g_my_body3 = bodies[2];
+            army.g_watched_object = watched;
+            army.prefab_goal_effect = goalEffect;
+            army.prefab_kyoshin = giant;
+            army.prefab_tower_explosion = explosion;
+            army.prefab_tower_smoke = smoke;
+        }
+        player.ui_game_result_text = Ui<Text>("Text_game_result");
+        player.ui_game_result_detail_text = Ui<Text>("Text_game_result_detail");
         GameObject priest = Leader(new GameObject("Priest03"), 1f);
         priest.tag = "my_boss";
         priest.transform.parent = player.transform;
-        platoon_ctl enemy = Platoon("platoon2", 13, people, bodies, watched, explosion, smoke, goalEffect, giant);
-        player.ui_game_result_text = Ui<Text>("Text_game_result");
-        player.ui_game_result_detail_text = Ui<Text>("Text_game_result_detail");
         // The player's gun sits on its leader with the offset and aim platoon_ctl gives the enemy's.
         magic_fire_ctl gun = Gun("my_magic_source", meteor);
         gun.tag = "my_boss";
@@ -107,22 +119,13 @@ public static class BattleScene
         Wire(view, "Button_enemyview=On_EnemyView/Off_EnemyView");
     }
 
-    /// <summary>An army: its controller with the inspector's links and its sounds.</summary>
-    static platoon_ctl Platoon(string name, int sounds, GameObject people, GameObject[] bodies, GameObject watched,
-        GameObject explosion, GameObject smoke, GameObject goalEffect, GameObject giant)
+    /// <summary>An army: its controller (whose Start must come before its leader's and gun's), its sounds
+    /// and its debug texts.</summary>
+    static platoon_ctl Platoon(string name, int sounds)
     {
         GameObject army = new GameObject(name);
         platoon_ctl platoon = army.AddComponent<platoon_ctl>();
         Sounds(army, sounds);
-        platoon.prefab_people = people;
-        platoon.g_my_body1 = bodies[0];
-        platoon.g_my_body2 = bodies[1];
-        platoon.g_my_body3 = bodies[2];
-        platoon.g_watched_object = watched;
-        platoon.prefab_goal_effect = goalEffect;
-        platoon.prefab_kyoshin = giant;
-        platoon.prefab_tower_explosion = explosion;
-        platoon.prefab_tower_smoke = smoke;
         platoon.command_time_text = Ui<Text>(name + "_command_time");
         platoon.ui_nokori_time_text = Ui<Text>(name + "_nokori_time");
         return platoon;
@@ -174,7 +177,6 @@ public static class BattleScene
         {
             string[] nameAndHandlers = spec.Split('='), handlers = nameAndHandlers[1].Split('/');
             Button button = Ui<Button>(nameAndHandlers[0]);
-            button.gameObject.AddComponent<Image>();
             Image cover = Covers.TryGetValue(button.name, out string coverName) ? GameObject.Find(coverName).GetComponent<Image>() : null;
             Action[] calls = Array.ConvertAll(handlers, h => (Action)Delegate.CreateDelegate(typeof(Action), target, h));
             Action press = () => { if (cover == null || !cover.enabled) calls[0](); };

@@ -1169,11 +1169,11 @@ public class platoon_ctl : MonoBehaviour
 				this.ui_slider_enemy_fighter.value = (float)game_manager.gamegod_enemy_fighter_number / (float)start_fighter_number;
 				if(game_manager.gamegod_system_language == 0){
 					ui_text_ai_fighter_num.text = "FIGHTER : "+game_manager.gamegod_enemy_fighter_number.ToString ("F0");
-					ui_text_ai_ability_num.text = "ABILITY : "+my_ability.ToString ("F0");
+					ui_text_ai_ability_num.text = "ABILITY : "+boss_ability.ToString ("F0");
 					ui_text_ai_life_num.text = "LIFE : "+boss_life.ToString ("F0");
 				}else{
 					ui_text_ai_fighter_num.text = "戦士数 : "+game_manager.gamegod_enemy_fighter_number.ToString ("F0");
-					ui_text_ai_ability_num.text = "能力値 : "+my_ability.ToString ("F0");
+					ui_text_ai_ability_num.text = "能力値 : "+boss_ability.ToString ("F0");
 					ui_text_ai_life_num.text = "生命値 : "+boss_life.ToString ("F0");
 				}
 
@@ -1266,7 +1266,7 @@ public class platoon_ctl : MonoBehaviour
 					} else {
 						current_time_phase = 3;
 						if (preor_time_phase != 3) {
-							preor_time_phase = 1;
+							preor_time_phase = 3;
 							if (Random.value > 0.6f) {
 								ai_strategy_aggresive = 1;
 							}else{

@@ -6,6 +6,7 @@ using System.IO;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using UnityEngine;
+using UnityStandardAssets.CrossPlatformInput;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -38,17 +39,20 @@ public static class Play
         EngineHost.Reset();
         foreach (var (field, value) in StartValues)
             field.SetValue(null, value is Array array ? array.Clone() : value);
+        foreach (string axis in new[] { "Horizontal", "Vertical", "Horizontal2", "Vertical2" })
+            CrossPlatformInputManager.SetAxis(axis, 0f);
         Player.RegisterScenes();
         EngineHost.LoadScene("game_control_0");
         EngineHost.Frame();
     }
 
-    /// <summary>Runs typed commands, one a line, and returns what they printed.</summary>
+    /// <summary>Runs typed commands, one a line, and returns what they printed; no script may throw.</summary>
     public static string Do(params string[] commands)
     {
         string printed = "";
         foreach (string command in commands)
             printed += Player.Execute(command);
+        Assert.Equal(0, EngineHost.ScriptErrors);
         return printed;
     }
 

@@ -119,7 +119,7 @@ namespace UnityEngine.Purchasing
 
         public static void Initialize(IStoreListener listener, ConfigurationBuilder builder)
         {
-            var products = builder.definitions.ConvertAll(d => new Product { definition = d, metadata = new ProductMetadata { localizedTitle = d.id }, availableToPurchase = true });
+            var products = builder.definitions.ConvertAll(d => new Product { definition = d, metadata = new ProductMetadata { localizedTitle = d.id, localizedDescription = d.id }, availableToPurchase = true });
             store = new StandInStore(listener, new ProductCollection(products));
             listener.OnInitialized(store, store);
         }
