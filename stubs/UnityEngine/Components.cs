@@ -53,7 +53,6 @@ namespace UnityEngine
             if (index < 0 || index >= _positions.Length) { Debug.Log("LineRenderer.SetPosition: index out of bounds"); return; }
             _positions[index] = position;
         }
-        public Vector3 GetPosition(int index) => _positions[index];
     }
 
     public class Camera : Behaviour

@@ -26,8 +26,6 @@ namespace UnityEngine
 
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
             => Cloner.Instantiate(original, position, rotation);
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-            => (T)Cloner.Instantiate(original, position, rotation);
 
         // Takes effect at the end of the current frame (with the object's children).
         public static void Destroy(Object obj) => EngineHost.QueueDestroy(obj);
@@ -55,7 +53,6 @@ namespace UnityEngine
         internal bool _active = true, _prefab, _dontDestroy;
 
         public Transform transform { get; }
-        public GameObject gameObject => this;
         public string tag { get; set; } = "Untagged";
 
         public GameObject() : this("New Game Object") { }
@@ -153,7 +150,6 @@ namespace UnityEngine
     internal sealed class ScriptInfo
     {
         public MethodInfo Awake, Start, Update, OnCollisionEnter;
-        public bool CollisionTakesArg;
         static readonly Dictionary<Type, ScriptInfo> cache = new Dictionary<Type, ScriptInfo>();
 
         public static ScriptInfo Get(Type t)
@@ -164,9 +160,8 @@ namespace UnityEngine
                 Awake = Find(t, "Awake", false),
                 Start = Find(t, "Start", false),
                 Update = Find(t, "Update", false),
-                OnCollisionEnter = Find(t, "OnCollisionEnter", true) ?? Find(t, "OnCollisionEnter", false),
+                OnCollisionEnter = Find(t, "OnCollisionEnter", true),
             };
-            info.CollisionTakesArg = info.OnCollisionEnter != null && info.OnCollisionEnter.GetParameters().Length == 1;
             cache[t] = info;
             return info;
         }

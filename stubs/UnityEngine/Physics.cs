@@ -197,7 +197,7 @@ namespace UnityEngine
             if (g._destroyed) return;
             foreach (var c in g.components.ToArray())
                 if (c is MonoBehaviour mb && !mb._destroyed && mb.Info.OnCollisionEnter is { } m)
-                    EngineHost.Call(mb, m, mb.Info.CollisionTakesArg ? collision : null);
+                    EngineHost.Call(mb, m, collision);
         }
     }
 }

@@ -13,7 +13,6 @@ namespace UnityEngine
         internal readonly List<Transform> _children = new List<Transform>();
 
         public Vector3 localPosition { get => _lp; set => _lp = value; }
-        public Quaternion localRotation { get => _lr; set => _lr = value; }
         public Vector3 localScale { get => _ls; set => _ls = value; }
         public Vector3 lossyScale => _parent == null ? _ls : Vector3.Scale(_parent.lossyScale, _ls);
 
@@ -33,7 +32,6 @@ namespace UnityEngine
 
         public Vector3 forward => rotation * Vector3.forward;
         public Vector3 right => rotation * Vector3.right;
-        public Vector3 up => rotation * Vector3.up;
 
         public Transform root { get { var t = this; while (t._parent != null) t = t._parent; return t; } }
 
