@@ -2,23 +2,15 @@
 // Every name they look up with the component they take from it, the inspector's links, the sounds
 // in the counts the scripts index, the tags they test, the prefabs and the button wiring.
 using System;
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
 public static class BattleScene
 {
-    // The buttons whose child "Text" the scripts relabel (Japanese), and the image lying over a
-    // button while its action is not ready: the press lands on the cover, as in the Unity layout.
+    // The buttons whose child "Text" the scripts relabel (Japanese).
     const string Labelled = "Button_fighter_command Button_gather_up Button_rescue_command Button_enemyview Button_stay"
         + " Button_forward Button_wide Button_strait Button_compact Button_halfattack Button_time_extention"
         + " Button_ability_extention Button_life_extention Button_exit_game Button_barrier Button_supply Button_gun_fire";
-    static readonly Dictionary<string, string> Covers = new Dictionary<string, string>
-    {
-        ["Button_supply"] = "Image_supply_cover", ["Button_barrier"] = "Image_barrier_cover", ["Button_gun_fire"] = "Image_fire_cover",
-        ["Button_time_extention"] = "Image_time_ext_cover", ["Button_ability_extention"] = "Image_ability_ext_cover",
-        ["Button_life_extention"] = "Image_life_ext_cover",
-    };
 
     public static void Build()
     {
@@ -52,7 +44,7 @@ public static class BattleScene
         foreach (string name in "Slider_myboss Slider_myability Slider_myfighter Slider_enemyboss Slider_enemyability Slider_enemyfighter".Split(' '))
             Ui<Slider>(name);
         Ui<Image>("Image_ending_picture");
-        foreach (string cover in Covers.Values)
+        foreach (string cover in "Image_supply_cover Image_barrier_cover Image_fire_cover Image_time_ext_cover Image_ability_ext_cover Image_life_ext_cover".Split(' '))
             Ui<Image>(cover);
         foreach (string name in "command_Panel rescure_Panel barrier_doom boss_target fighter_target meteo_target_circle".Split(' '))
             new GameObject(name);
@@ -117,6 +109,11 @@ public static class BattleScene
         Wire(gun, "Button_gun_fire=On_magic_fire Button_gun_far=On_meteo_speed_up/Off_meteo_speed_up"
             + " Button_gun_near=On_meteo_speed_down/Off_meteo_speed_down");
         Wire(view, "Button_enemyview=On_EnemyView/Off_EnemyView");
+        // The command and rescue buttons lie on their panels, which the scripts move on screen while open.
+        foreach (string button in "Button_strait Button_wide Button_compact Button_gather_up Button_forward Button_halfattack Button_homing Button_stay".Split(' '))
+            GameObject.Find(button).transform.parent = GameObject.Find("command_Panel").transform;
+        foreach (string button in "Button_time_extention Button_ability_extention Button_life_extention".Split(' '))
+            GameObject.Find(button).transform.parent = GameObject.Find("rescure_Panel").transform;
     }
 
     /// <summary>An army: its controller (whose Start must come before its leader's and gun's), its sounds
@@ -170,21 +167,19 @@ public static class BattleScene
     }
 
     /// <summary>Buttons written "NAME=HANDLER" (a click) or "NAME=DOWN/UP" (a hold), each calling
-    /// target's public handler; a shown cover over the button takes the press instead.</summary>
+    /// target's public handler.</summary>
     static void Wire(MonoBehaviour target, string specs)
     {
         foreach (string spec in specs.Split(' '))
         {
             string[] nameAndHandlers = spec.Split('='), handlers = nameAndHandlers[1].Split('/');
             Button button = Ui<Button>(nameAndHandlers[0]);
-            Image cover = Covers.TryGetValue(button.name, out string coverName) ? GameObject.Find(coverName).GetComponent<Image>() : null;
             Action[] calls = Array.ConvertAll(handlers, h => (Action)Delegate.CreateDelegate(typeof(Action), target, h));
-            Action press = () => { if (cover == null || !cover.enabled) calls[0](); };
             if (calls.Length == 1)
-                button.onClick = press;
+                button.onClick = calls[0];
             else
             {
-                button.onDown = press;
+                button.onDown = calls[0];
                 button.onUp = calls[1];
             }
             if (Array.IndexOf(Labelled.Split(' '), button.name) >= 0)

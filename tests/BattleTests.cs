@@ -43,11 +43,12 @@ public class BattleTests : IDisposable
         return Vector3.Distance(new Vector3(a.x, 0, a.z), new Vector3(b.x, 0, b.z));
     }
 
-    /// <summary>A fresh game's first battle on the stage of menu button Button{button}: `own` first sets what
-    /// the menu's rings would hold, `menu` are typed on the menu screen (debug mode, ads).</summary>
+    /// <summary>The first battle on the stage of menu button Button{button}, in a new game or, past stage 1, a
+    /// game saved with the stage before it won: `own` first sets what the menu's rings would hold, `menu`
+    /// are typed on the menu screen (debug mode, ads).</summary>
     static platoon_ctl Battle(int button, Action own = null, params string[] menu)
     {
-        Play.Start();
+        Play.Start(button > 1 ? Play.Save("2=" + (button - 1) + " 5=" + (button - 1)) : null);
         UnityEngine.Random.InitState(button);
         own?.Invoke();
         Play.Do(menu);
@@ -95,6 +96,7 @@ public class BattleTests : IDisposable
             Assert.Contains(line + "\n", hud);
         Assert.DoesNotContain("Text_fps", hud);
         Assert.Equal("no button Button_magic_win to click\n", Play.Do("click Button_magic_win"));
+        Assert.Equal("usage: wait SECONDS\nusage: axis NAME VALUE\n", Play.Do("wait abc", "axis Vertical x"));
 
         player.boss_life = 400f;
         Army(2).boss_life = 500f;
@@ -152,6 +154,7 @@ public class BattleTests : IDisposable
         float before = Fighters(1).Average(f => XZ(f.transform.position, Army(2).transform.position));
         Play.Do("wait 2");
         Assert.True(Fighters(1).Average(f => XZ(f.transform.position, Army(2).transform.position)) < before - 2f);
+        Assert.Equal("button Button_strait is hidden or covered: no click\n", Play.Do("click Button_strait")); // the panel has closed
     }
 
     [Fact]
@@ -236,8 +239,9 @@ public class BattleTests : IDisposable
 
         // Barrier: after its 15 s cool-down the dome rises ahead of the leader for 500 / 6 ability.
         Field(player, "barrier_interval_timer").SetValue(player, 15f);
+        Play.Do("wait 0.2"); // past the leader's recovery tick
         float ability = player.boss_ability;
-        Play.Do("wait 0.1", "click Button_barrier", "wait 0.5");
+        Play.Do("click Button_barrier", "wait 0.5");
         Assert.Equal(ability - 500f / 6f, player.boss_ability, 0);
         Transform dome = GameObject.Find("barrier_doom").transform;
         Assert.Equal(10f, dome.position.y, 0);

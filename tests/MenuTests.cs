@@ -14,12 +14,6 @@ public class MenuTests
 {
     const string Password = "DEBUG_PASSWORD_PLACEHOLDER";
 
-    /// <summary>A saved game whose header passes the check: a new game's rings and life, then the given "key=value" pairs.</summary>
-    static string Save(string pairs = "")
-    {
-        return string.Join("\n", ("0=1 99=11032 10=1 11=1 13=1 30=1000 " + pairs).Trim().Split(' ')) + "\n";
-    }
-
     static int Pref(string key)
     {
         string line = Play.Prefs().Split('\n').FirstOrDefault(l => l.StartsWith(key + "="));
@@ -82,13 +76,22 @@ public class MenuTests
     [Fact]
     public void Stage_buttons_start_a_battle_or_offer_the_retry_panel()
     {
+        // A new game: stage 2 is covered until stage 1 is won.
+        Play.Start();
+        Assert.Equal("button Button2 is hidden or covered: no click\n", Play.Do("click Button2"));
+        game_manager.gamegod_next_stage = 1; // as a won first battle leaves it
+        ReturnFromBattle(1000);
+        Play.Do("click Button_enter", "click Button2");
+        Assert.Equal("battle_scene_0", EngineHost.ActiveScene);
+        Assert.Equal(1, game_manager.gamegod_current_stage);
+
         Play.Start();
         Play.Do("click Button1");
         Assert.Equal("battle_scene_0", EngineHost.ActiveScene);
         Assert.Equal(1, game_manager.gamegod_number_of_battle_stage0);
         Assert.Equal(1, Pref("40"));
 
-        Play.Start(Save("40=1"));
+        Play.Start(Play.Save("40=1"));
         string screen = Play.Do("click Button1", "show");
         Assert.Contains("Text_next_stage_ads_detail: Next Battle Stage: 1 / The Number of Battle in this stage: 2\n", screen);
         Assert.Equal("game_control_0", EngineHost.ActiveScene);
@@ -97,7 +100,7 @@ public class MenuTests
         Assert.Equal("battle_scene_0", EngineHost.ActiveScene);
         Assert.Equal(1.0f, game_manager.gamegod_ads_nextstage_enhance);
 
-        Play.Start(Save("40=1"));
+        Play.Start(Play.Save("40=1"));
         Play.Do("click Button1");
         Text result = Find<Text>("Text_next_stage_ads_result");
         Play.Do("click Button_accept_ads");
@@ -106,7 +109,7 @@ public class MenuTests
         Assert.Equal("battle_scene_0", EngineHost.ActiveScene);
         Assert.Equal(2, Pref("40"));
 
-        Play.Start(Save("40=20"));
+        Play.Start(Play.Save("40=20"));
         Assert.Contains("The Number of Battle in this stage: 21\n", Play.Do("click Button1", "show"));
         Assert.True(Find<Image>("Image_no_thanks_cover").enabled);
     }
@@ -124,6 +127,7 @@ public class MenuTests
         Assert.Contains("Text_nextlevel_leader_exp: 1000\n", screen);
         Assert.Contains("Text_nextlevel_attack_exp: 3000\n", screen);
 
+        Assert.Equal("button Button_share_supply is hidden or covered: no click\n", Play.Do("click Button_share_supply")); // not owned
         screen = Play.Do("click Button_share_fighter", "show");
         Assert.Contains("Text_current_fighter_exp: 0\n", screen);
         Assert.Contains("Text_current_leader_exp: 1500\n", screen);
@@ -162,7 +166,7 @@ public class MenuTests
     [Fact]
     public void Ads_panel_grants_each_bonus_once()
     {
-        Play.Start(Save("40=1"));
+        Play.Start(Play.Save("40=1"));
         Assert.Contains("Text_rescue_status1: You can get this Function\n", Play.Do("click Button_Ads", "show"));
         Assert.Equal(Vector3.zero, GameObject.Find("Ads_help_Panel").transform.localPosition);
         string[] buttons = { "double_experience", "time_extention", "ability_extention", "life_extention" };
@@ -206,13 +210,14 @@ public class MenuTests
         Console.SetError(log);
         try
         {
-            Play.Do(Enumerable.Range(1, 5).Select(i => "click Button_Purchase" + i).ToArray());
+            // The owned attack ring's cover takes its press.
+            Assert.Equal("button Button_Purchase4 is hidden or covered: no click\n", Play.Do(Enumerable.Range(1, 5).Select(i => "click Button_Purchase" + i).ToArray()));
         }
         finally
         {
             Console.SetError(stderr);
         }
-        foreach (string product in new[] { "EXPERIENCE1000", "EXPERIENCE6000", "RING_SUPPLY", "RING_ATTACK", "RING_DEFENSE" })
+        foreach (string product in new[] { "EXPERIENCE1000", "EXPERIENCE6000", "RING_SUPPLY", "RING_DEFENSE" })
             Assert.Contains("OnPurchaseFailed: FAIL. Product: '" + product + "', PurchaseFailureReason: PaymentDeclined", log.ToString());
         Assert.Equal(0, game_manager.gamegod_purchase_experience);
         Assert.Equal(0, game_manager.gamegod_my_ring_supply);
@@ -237,7 +242,7 @@ public class MenuTests
     [Fact]
     public void Story_page_shows_statistics_and_manual_and_takes_the_debug_password()
     {
-        Play.Start(Save("35=3 36=2 41=3 51=2"));
+        Play.Start(Play.Save("35=3 36=2 41=3 51=2"));
         string screen = Play.Do("click Button_description", "show");
         Assert.Contains("Total Battle  3     2", screen);
         Assert.Contains("2: HornBow:       3     2", screen);
@@ -314,14 +319,14 @@ public class MenuTests
     [Fact]
     public void Stage_frame_sits_on_the_next_stage()
     {
-        Play.Start(Save("2=7 5=7"));
+        Play.Start(Play.Save("2=7 5=7"));
         Assert.Equal(new Vector3(1022, 316, 0), Find<Image>("stage_select_rect").rectTransform.localPosition);
     }
 
     [Fact]
     public void Tampered_save_header_falls_back_to_the_defaults()
     {
-        Play.Start(Save("99=11000 10=4 3=5000 30=4000"));
+        Play.Start(Play.Save("99=11000 10=4 3=5000 30=4000"));
         Assert.Contains("Text_life_point: 1000\nText_ability_point: 0\nText_experience_point: 0\n", Play.Do("show"));
         Assert.Equal(new[] { 1, 1, 0, 1, 0 }, Lamps());
     }

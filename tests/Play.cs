@@ -46,6 +46,12 @@ public static class Play
         EngineHost.Frame();
     }
 
+    /// <summary>A saved game whose header passes the check: a new game's rings and life, then the given "key=value" pairs.</summary>
+    public static string Save(string pairs = "")
+    {
+        return string.Join("\n", ("0=1 99=11032 10=1 11=1 13=1 30=1000 " + pairs).Trim().Split(' ')) + "\n";
+    }
+
     /// <summary>Runs typed commands, one a line, and returns what they printed; no script may throw.</summary>
     public static string Do(params string[] commands)
     {
