@@ -66,7 +66,7 @@ namespace UnityEngine
             {
                 foreach (var g in EngineHost.objects)
                 {
-                    if (g._destroyed || g.tag != "MainCamera" || !g.activeInHierarchy || !g.InScene) continue;
+                    if (g.tag != "MainCamera" || !g.ActiveInScene) continue;
                     var cam = g.GetComponent<Camera>();
                     if (cam != null && cam.enabled) return cam;
                 }

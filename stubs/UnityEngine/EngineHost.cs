@@ -78,7 +78,7 @@ namespace UnityEngine
                     {
                         var b = unstarted[i];
                         if (b._destroyed) { unstarted.RemoveAt(i--); continue; }
-                        if (!b.enabled || !b.gameObject.activeInHierarchy || !b.gameObject.InScene) continue;
+                        if (!b.enabled || !b.gameObject.ActiveInScene) continue;
                         unstarted.RemoveAt(i--);
                         if (!b._awoken) TryAwake(b);
                         b._started = true;
@@ -97,7 +97,7 @@ namespace UnityEngine
                 {
                     if (!b._started || b._destroyed) continue;
                     var m = b.Info.Update;
-                    if (m == null || !b.enabled || !b.gameObject.activeInHierarchy || !b.gameObject.InScene) continue;
+                    if (m == null || !b.enabled || !b.gameObject.ActiveInScene) continue;
                     Call(b, m, null);
                 }
 
@@ -153,7 +153,7 @@ namespace UnityEngine
         // Awake once, when the component is in the scene on an active object (deferred while a builder runs).
         internal static void TryAwake(MonoBehaviour b)
         {
-            if (b._awoken || b._destroyed || !b.gameObject.activeInHierarchy || !b.gameObject.InScene) return;
+            if (b._awoken || b._destroyed || !b.gameObject.ActiveInScene) return;
             if (builderDepth > 0) { deferredAwake.Add(b); return; }
             b._awoken = true;
             if (b.Info.Awake != null) Call(b, b.Info.Awake, null);
@@ -162,7 +162,7 @@ namespace UnityEngine
         // Called when an object may have entered the scene or become active: wakes its hierarchy.
         internal static void EnterScene(GameObject g)
         {
-            if (!g.activeInHierarchy || !g.InScene) return;
+            if (!g.ActiveInScene) return;
             var comps = g.components.ToArray();
             foreach (var c in comps) if (c is MonoBehaviour b) TryAwake(b);
             foreach (var child in g.transform._children.ToArray()) EnterScene(child.gameObject);

@@ -35,7 +35,7 @@ namespace UnityEngine
         {
             var list = new List<T>();
             foreach (var g in EngineHost.objects)
-                if (!g._destroyed && g.activeInHierarchy && g.InScene)
+                if (g.ActiveInScene)
                     foreach (var c in g.components) if (c is T t) list.Add(t);
             return list.ToArray();
         }
@@ -70,6 +70,8 @@ namespace UnityEngine
         public bool activeInHierarchy => _active && (transform._parent == null || transform._parent.gameObject.activeInHierarchy);
         // In the scene: not destroyed and not part of a prefab (a prefab is a hierarchy kept out of the scene).
         internal bool InScene => !_destroyed && !transform.root.gameObject._prefab;
+        // What Find, Update and physics see: active and in the scene.
+        internal bool ActiveInScene => activeInHierarchy && InScene;
 
         public void SetActive(bool value)
         {
@@ -110,14 +112,14 @@ namespace UnityEngine
         public static GameObject Find(string name)
         {
             foreach (var g in EngineHost.objects)
-                if (!g._destroyed && g.name == name && g.activeInHierarchy && g.InScene) return g;
+                if (g.name == name && g.ActiveInScene) return g;
             return null;
         }
         public static GameObject[] FindGameObjectsWithTag(string tag)
         {
             var list = new List<GameObject>();
             foreach (var g in EngineHost.objects)
-                if (!g._destroyed && g.tag == tag && g.activeInHierarchy && g.InScene) list.Add(g);
+                if (g.tag == tag && g.ActiveInScene) list.Add(g);
             return list.ToArray();
         }
     }

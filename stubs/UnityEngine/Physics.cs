@@ -85,7 +85,7 @@ namespace UnityEngine
             for (int i = 0, n = bodies.Count; i < n; i++)
             {
                 var rb = bodies[i];
-                if (rb._destroyed || !rb.gameObject.activeInHierarchy || !rb.gameObject.InScene) continue;
+                if (rb._destroyed || !rb.gameObject.ActiveInScene) continue;
                 Vector3 v = rb.velocity + rb._force * (dt / rb.mass);
                 rb._force = Vector3.zero;
                 if (rb.useGravity) v.y += Gravity * dt;
@@ -116,7 +116,7 @@ namespace UnityEngine
             {
                 var c = cols[i];
                 var g = c.gameObject;
-                if (c._destroyed || !g.activeInHierarchy || !g.InScene) continue;
+                if (c._destroyed || !g.ActiveInScene) continue;
                 Transform t = c.transform;
                 Vector3 s = t.lossyScale;
                 cPos[m] = t.position + t.rotation * Vector3.Scale(s, c.center);
