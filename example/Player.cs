@@ -95,8 +95,11 @@ public static class Player
         foreach (string spec in Covers.Split(' '))
             if (spec.StartsWith(control.name + "="))
                 foreach (string cover in spec.Substring(control.name.Length + 1).Split(','))
-                    if (GameObject.Find(cover) != null && Shown(GameObject.Find(cover).GetComponent<Image>()))
+                {
+                    GameObject image = GameObject.Find(cover);
+                    if (image != null && Shown(image.GetComponent<Image>()))
                         return false;
+                }
         return Shown(control);
     }
 

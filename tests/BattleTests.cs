@@ -7,6 +7,7 @@ using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Play;
 
 public class BattleTests : IDisposable
 {
@@ -14,11 +15,6 @@ public class BattleTests : IDisposable
     public void Dispose()
     {
         Assert.Equal(0, EngineHost.ScriptErrors);
-    }
-
-    static T Find<T>(string name) where T : Component
-    {
-        return GameObject.Find(name).GetComponent<T>();
     }
 
     static platoon_ctl Army(int side)
@@ -56,8 +52,6 @@ public class BattleTests : IDisposable
         Assert.Equal("battle_scene_0", EngineHost.ActiveScene);
         return Army(1);
     }
-
-    static readonly string[] DebugMode = { "click Button_description", "type story_InputField DEBUG_PASSWORD_PLACEHOLDER", "click Button_story_return" };
 
     /// <summary>Puts an army and its leader's body at a place, as a teleport.</summary>
     static void Place(platoon_ctl army, Vector3 position)

@@ -9,20 +9,14 @@ using UnityEngine.Advertisements;
 using UnityEngine.Purchasing;
 using UnityEngine.UI;
 using Xunit;
+using static Play;
 
 public class MenuTests
 {
-    const string Password = "DEBUG_PASSWORD_PLACEHOLDER";
-
     static int Pref(string key)
     {
         string line = Play.Prefs().Split('\n').FirstOrDefault(l => l.StartsWith(key + "="));
         return line == null ? 0 : int.Parse(line.Substring(key.Length + 1));
-    }
-
-    static T Find<T>(string name) where T : Component
-    {
-        return GameObject.Find(name).GetComponent<T>();
     }
 
     /// <summary>Lit lamps of each ring row (leader, fighter, supply, attack, defence): the lamps active on screen.</summary>
@@ -39,11 +33,6 @@ public class MenuTests
         game_manager.gamegod_current_battle_experience = experience;
         EngineHost.LoadScene("game_control_0");
         EngineHost.Frame();
-    }
-
-    static void EnterDebugMode()
-    {
-        Play.Do("click Button_description", "type story_InputField " + Password, "click Button_story_return");
     }
 
     [Fact]
@@ -63,7 +52,7 @@ public class MenuTests
     public void Restart_loads_and_shows_the_saved_progress()
     {
         Play.Start();
-        EnterDebugMode();
+        Play.Do(DebugMode);
         Play.Do("click debug_leader", "click debug_leader", "click Button1"); // a battle saves the progress
 
         Play.Start(Play.Prefs());
@@ -255,7 +244,7 @@ public class MenuTests
         Assert.Null(GameObject.Find("Button_story_return"));
         Assert.Null(GameObject.Find("exit"));
 
-        EnterDebugMode();
+        Play.Do(DebugMode);
         Assert.Equal(5, game_manager.gamegod_game_mode);
         Assert.All("exit parameter_clear debug_leader debug_fighter debug_supply debug_attack debug_deffence".Split(' '), name => Assert.NotNull(GameObject.Find(name)));
     }
@@ -264,7 +253,7 @@ public class MenuTests
     public void Debug_buttons_cycle_rings_clear_and_exit()
     {
         Play.Start();
-        EnterDebugMode();
+        Play.Do(DebugMode);
         Assert.Contains("Text_life_point: 2000\nText_ability_point: 2000\n", Play.Do("click debug_leader", "show"));
         Play.Do("click debug_fighter", "click debug_supply", "click debug_attack", "click debug_deffence");
         Assert.Equal(new[] { 2, 2, 1, 2, 1 }, Lamps());
@@ -276,7 +265,7 @@ public class MenuTests
         Assert.Equal(new[] { 2, 11031, 2 }, new[] { Pref("0"), Pref("99"), Pref("11") });
 
         Play.Start(Play.Prefs());
-        EnterDebugMode();
+        Play.Do(DebugMode);
         Play.Do("click parameter_clear");
         Play.Start(Play.Prefs());
         Assert.Equal(new[] { 1, 1, 0, 1, 0 }, Lamps());

@@ -52,6 +52,14 @@ public static class Play
         return string.Join("\n", ("0=1 99=11032 10=1 11=1 13=1 30=1000 " + pairs).Trim().Split(' ')) + "\n";
     }
 
+    /// <summary>The typed commands that turn on debug mode: the story page's password.</summary>
+    public static readonly string[] DebugMode = { "click Button_description", "type story_InputField DEBUG_PASSWORD_PLACEHOLDER", "click Button_story_return" };
+
+    public static T Find<T>(string name) where T : Component
+    {
+        return GameObject.Find(name).GetComponent<T>();
+    }
+
     /// <summary>Runs typed commands, one a line, and returns what they printed; no script may throw.</summary>
     public static string Do(params string[] commands)
     {
