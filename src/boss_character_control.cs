@@ -62,7 +62,7 @@ public class boss_character_control : MonoBehaviour
         }
 
 
-        this.transform.GetComponent<Rigidbody>().AddForce(this.transform.forward * move_speed);
+        this.transform.GetComponent<Rigidbody>().AddForce(this.transform.forward * move_speed * Time.deltaTime / Time.fixedDeltaTime);
 
 
         if (

@@ -168,6 +168,8 @@ public class boss_collision_ctl : MonoBehaviour
 
                     die_flag = 1;
 
+                    this.tag = "Untagged";
+
                     my_animator.SetTrigger("die");
                 }
             }

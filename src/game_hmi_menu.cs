@@ -291,7 +291,7 @@ public class game_hmi_menu : MonoBehaviour {
         ui_experience_panel_position = g_ui_experience_panel.transform.localPosition;
        
         ui_ads_help_panel_position = g_ui_ads_help_panel.transform.localPosition;
-        ui_purchase_panel_position = g_ui_ads_help_panel.transform.localPosition;
+        ui_purchase_panel_position = g_ui_purchase_panel.transform.localPosition;
         ui_next_stage_ads_panel_position = g_ui_next_stage_ads_panel.transform.localPosition;
         ui_story_panel_position = g_ui_story_panel.transform.localPosition;
         // ADS Rescue Image Object
@@ -506,7 +506,6 @@ public class game_hmi_menu : MonoBehaviour {
                 {
                     game_manager.gamegod_my_ring_attack = 1;
                 }
-                 game_manager.gamegod_my_ring_attack = 1;
             }
             else
             {

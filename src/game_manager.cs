@@ -146,7 +146,7 @@ public class game_manager : MonoBehaviour
     public static float[] gamegod_enemy_kyoshin_time = new float[12];
 
     /// <summary>
-    /// Fog distance per stage. The values range from 50 (stage 5) to 10000 (stages 0, 2 and 9).
+    /// Fog distance per stage. The values range from 50 (stage 5) to 10000 (stages 0, 2, 9 and 10).
     /// </summary>
     public static float[] gamegod_fog_distance = new float[12];
     public static Vector3[] gamegod_camera_start_position = new Vector3[12];
@@ -690,8 +690,7 @@ public class game_manager : MonoBehaviour
         gamegod_camera_start_position[gamegod_stage_number] = new Vector3(154.0f, 10.0f, -143.9f);
         gamegod_camera_start_target[gamegod_stage_number] = new Vector3(246.0f, 168.0f, 199.9f);
 
-        // Last stage written. Its block sets no fog distance, so that entry keeps whatever value
-        // it already holds.
+        // Last stage written: the final battle that follows stage 9, with its clear fog.
         gamegod_stage_number = 10;
 
         gamegod_gamestrategy_type[gamegod_stage_number] = 0;
@@ -732,6 +731,7 @@ public class game_manager : MonoBehaviour
         gamegod_enemy_strategy_time2[gamegod_stage_number] = 350;
         gamegod_enemy_strategy_time3[gamegod_stage_number] = 640;
         gamegod_enemy_kyoshin_time[gamegod_stage_number] = 800;
+        gamegod_fog_distance[gamegod_stage_number] = 10000;
         gamegod_camera_start_position[gamegod_stage_number] = new Vector3(140.5f, 10.0f, 12.9f);
         gamegod_camera_start_target[gamegod_stage_number] = new Vector3(234.5f, 88.0f, 214.9f);
     }

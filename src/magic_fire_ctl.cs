@@ -196,7 +196,7 @@ public class magic_fire_ctl : MonoBehaviour {
 		
 		original_speed = 20.00f;
 		
-		meteo_speed = original_speed;
+		meteo_speed = Mathf.Min(original_speed, my_meteo_speed_max);
 		
 		meteo_speed_change_ratio = 2.00f;
 		

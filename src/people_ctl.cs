@@ -380,10 +380,10 @@ public class people_ctl : MonoBehaviour
                         }
                     }
                 }else{
-                    GetComponent<Rigidbody>().AddForce((200.0f * move_speed * Time.deltaTime) * Mathf.Cos(deg_to_target), 0, (200.0f * move_speed * Time.deltaTime) * Mathf.Sin(deg_to_target));
+                    GetComponent<Rigidbody>().AddForce((200.0f * temp_speed * Time.deltaTime) * Mathf.Cos(deg_to_target), 0, (200.0f * temp_speed * Time.deltaTime) * Mathf.Sin(deg_to_target));
                 }
             }else{
-                GetComponent<Rigidbody>().AddForce((10.0f * move_speed * Time.deltaTime) * Mathf.Cos(deg_to_target), 0, (10.0f * move_speed * Time.deltaTime) * Mathf.Sin(deg_to_target));
+                GetComponent<Rigidbody>().AddForce((10.0f * temp_speed * Time.deltaTime) * Mathf.Cos(deg_to_target), 0, (10.0f * temp_speed * Time.deltaTime) * Mathf.Sin(deg_to_target));
             }
 
             // climbing over steep terrain on stage 10
@@ -470,7 +470,7 @@ public class people_ctl : MonoBehaviour
                 }else if(angle_difference < -45.0f && angle_difference > -135.0f && current_state != 3){
                     my_animator.SetBool ("state_leftwalk", true);
                     current_state = 3;
-                }else if(angle_difference < -135.0f || angle_difference > 135.0f && current_state != 4){
+                }else if((angle_difference < -135.0f || angle_difference > 135.0f) && current_state != 4){
                     my_animator.SetBool ("state_come", true);
                     current_state = 4;
                 }

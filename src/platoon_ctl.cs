@@ -966,6 +966,7 @@ public class platoon_ctl : MonoBehaviour
 		// set and is checked again each frame until it can be served.
 		if (add_fighter_request == 1 && add_fighter_enable == 1 && add_fighter_operation_number > 0 && my_fighter_loss > add_fighter_number &&boss_ability > supply_ability_comsume) {
 			add_fighter_operation_number -= 1;
+			boss_ability -= supply_ability_comsume;
 			add_fighter ();
 			add_fighter_request = 0;
 		}
@@ -1104,7 +1105,7 @@ public class platoon_ctl : MonoBehaviour
 						sound_10sec_left.PlayOneShot(sound_10sec_left.clip);
 					}
 					if(game_manager.gamegod_system_language == 0){
-						if(remain_time > 5f){
+						if(remain_time > 6f){
 							ui_game_result_text.text = "Battle Time : 10 Seconds left!!!";
 							ui_game_result_detail_text.text = "GIANT EVIL GOD COMES!!";}
 						else if (remain_time > 5f){
@@ -1123,7 +1124,7 @@ public class platoon_ctl : MonoBehaviour
 						else {
 							ui_game_result_text.text = string.Empty;}
 					}else{
-						if(remain_time > 5f){
+						if(remain_time > 6f){
 							ui_game_result_text.text = "戦闘時間: 残り10秒!!!";
 							ui_game_result_detail_text.text = "暗黒巨獣神が襲ってくる!!";}
 						else if (remain_time > 5f){

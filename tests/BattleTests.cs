@@ -88,6 +88,7 @@ public class BattleTests : IDisposable
         foreach (string line in new[] { "text_my_fighter_num: FIGHTER : 100", "text_enemy_fighter_num: FIGHTER : 36", "text_my_life_num: LIFE : 1000",
             "text_my_ability_num: ABILITY : 1000", "text_enemy_life_num: LIFE : 1000", "text_enemy_ability_num: ABILITY : 1000", "Slider_myboss: 1" })
             Assert.Contains(line + "\n", hud);
+        Assert.Contains("Text_meteo_speed: Gun Speed = 18.3 ", hud); // attack ring 1: no faster than its range allows
         Assert.DoesNotContain("Text_fps", hud);
         Assert.Equal("no button Button_magic_win to click\n", Play.Do("click Button_magic_win"));
         Assert.Equal("usage: wait SECONDS\nusage: axis NAME VALUE\n", Play.Do("wait abc", "axis Vertical x"));
@@ -148,6 +149,18 @@ public class BattleTests : IDisposable
         float before = Fighters(1).Average(f => XZ(f.transform.position, Army(2).transform.position));
         Play.Do("wait 2");
         Assert.True(Fighters(1).Average(f => XZ(f.transform.position, Army(2).transform.position)) < before - 2f);
+        // More than 30 from its place, a fighter sprints while its stamina lasts.
+        people_ctl runner = Fighters(1)[0].GetComponent<people_ctl>();
+        Vector3 far = new Vector3(runner.pos_target_x, 0, runner.pos_target_z + 60f);
+        float Run(float stamina)
+        {
+            runner.transform.position = far;
+            runner.GetComponent<Rigidbody>().velocity = Vector3.zero;
+            Field(runner, "fighter_stamina").SetValue(runner, stamina);
+            Play.Do("wait 0.5");
+            return XZ(runner.transform.position, far);
+        }
+        Assert.True(Run(100f) > 2f * Run(5f));
         Assert.Equal("button Button_strait is hidden or covered: no click\n", Play.Do("click Button_strait")); // the panel has closed
     }
 
@@ -465,7 +478,7 @@ public class BattleTests : IDisposable
         player.boss_ability = 1000f;
         Play.Do("wait 0.1");
         Assert.Equal(136, Fighters(1).Length);
-        Assert.Equal(1000f, player.boss_ability, 0); // supply itself costs no ability
+        Assert.Equal(1000f - 500f / 6f, player.boss_ability, 0); // supply costs its ability
         for (int charge = 0; charge < 2; charge++)
         {
             game_manager.gamegod_my_fighter_number -= 37;

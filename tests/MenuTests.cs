@@ -53,11 +53,11 @@ public class MenuTests
     {
         Play.Start();
         Play.Do(DebugMode);
-        Play.Do("click debug_leader", "click debug_leader", "click Button1"); // a battle saves the progress
+        Play.Do("click debug_leader", "click debug_leader", "click debug_attack", "click debug_attack", "click Button1"); // a battle saves the progress
 
         Play.Start(Play.Prefs());
         Assert.Contains("Text_life_point: 3000\n", Play.Do("show"));
-        Assert.Equal(new[] { 3, 1, 0, 1, 0 }, Lamps());
+        Assert.Equal(new[] { 3, 1, 0, 3, 0 }, Lamps());
         Assert.Contains("Total Battle  1     0", Play.Do("click Button_description", "show"));
         Assert.Null(GameObject.Find("debug_leader")); // debug mode is not saved
     }

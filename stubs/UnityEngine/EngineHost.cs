@@ -9,7 +9,7 @@ namespace UnityEngine
 {
     public static class EngineHost
     {
-        const float FrameTime = 1f / 30f;
+        internal const float FrameTime = 1f / 30f;
 
         static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
         internal static readonly List<GameObject> objects = new List<GameObject>();           // creation order
@@ -221,6 +221,8 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime { get; internal set; } = 1f / 30f;
+        // Physics steps once a frame here.
+        public static float fixedDeltaTime => EngineHost.FrameTime;
     }
 
     public static class Debug

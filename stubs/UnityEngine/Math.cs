@@ -179,6 +179,7 @@ namespace UnityEngine
         public static float Cos(float f) => (float)Math.Cos(f);
         public static float Sqrt(float f) => (float)Math.Sqrt(f);
         public static float Abs(float f) => Math.Abs(f);
+        public static float Min(float a, float b) => Math.Min(a, b);
         public static float Atan2(float y, float x) => (float)Math.Atan2(y, x);
         public static int RoundToInt(float f) => (int)Math.Round(f);  // halves go to the even number, as in Unity
         internal static float Clamp01(float v) => v < 0f ? 0f : v > 1f ? 1f : v;
