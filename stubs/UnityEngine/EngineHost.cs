@@ -220,7 +220,7 @@ namespace UnityEngine
 
     public static class Time
     {
-        public static float deltaTime { get; internal set; } = 1f / 30f;
+        public static float deltaTime { get; internal set; } = EngineHost.FrameTime;
         // Physics steps once a frame here.
         public static float fixedDeltaTime => EngineHost.FrameTime;
     }
