@@ -1,4 +1,4 @@
-// The battle scene's jobs (issue 4), each started from the menu's stage button and driven with the
+// What the battle scene does for a player, each started from the menu's stage button and driven with the
 // player's typed commands where a person could, then the rules they rest on. Stage buttons count as
 // the screen does: Button1 is stage 1, which the code indexes 0.
 using System;

@@ -1,4 +1,4 @@
-// The menu scene's jobs (issue 3), each driven with the player's typed commands as a person would,
+// What the menu scene does for a player, each driven with the player's typed commands as a person would,
 // and the rules they rest on.
 using System;
 using System.Globalization;
