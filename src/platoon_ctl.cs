@@ -843,7 +843,7 @@ public class platoon_ctl : MonoBehaviour
 		}
 
 		// Fighters lost by the player so far, measured from the start count. It gates the supply
-		// button below and the request check at line 932.
+		// button below and the supply request check after the panels.
 		my_fighter_loss = start_fighter_number - game_manager.gamegod_my_fighter_number;
 
 		if (platoon_identify == 1) {
@@ -1833,8 +1833,8 @@ public class platoon_ctl : MonoBehaviour
 					ui_game_result_text.text = "敵指揮官を倒しました！";
 					ui_game_result_detail_text.text = "ゴールを獲得して下さい！\n戦闘勝利のためには時間内にゴール獲得が必要です！";}
 				// Once the enemy commander is down, the player's speed multiplier becomes 5 /
-				// my_speed_factor. Combined with the cap at line 1804, the top speed reaches
-				// move_speed * 5 whatever the ring level.
+				// my_speed_factor. Combined with the forward-speed cap on the stick input, the top
+				// speed reaches move_speed * 5 whatever the ring level.
 				my_boss_move_fast = 5f / my_speed_factor;
 				//--------------
 			}else if(current_stage_select == 9){
