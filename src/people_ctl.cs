@@ -105,10 +105,10 @@ public class people_ctl : MonoBehaviour
             initial_distance_to_boss = Vector3.Distance(new Vector3(g_platoon_ctl.transform.position.x, 0, g_platoon_ctl.transform.position.z), new Vector3(this.transform.position.x, 0, this.transform.position.z));
             // Own life and defense also scale with the stage enhancement factor; the enemy's
             // values depend on its level only.
-            fighter_life    = (float)(100.0f * user_fighter_level * game_manager.gamegod_ads_nextstage_enhance);
-            enemy_fighter_strength = (float)100 * ai_fighter_level;
-            fighter_defense = (float)(100.0f * user_fighter_level * game_manager.gamegod_ads_nextstage_enhance);
-            fighter_stamina = (float)(100.0f * user_fighter_level);
+            fighter_life    = 100.0f * user_fighter_level * game_manager.gamegod_ads_nextstage_enhance;
+            enemy_fighter_strength = 100.0f * ai_fighter_level;
+            fighter_defense = 100.0f * user_fighter_level * game_manager.gamegod_ads_nextstage_enhance;
+            fighter_stamina = 100.0f * user_fighter_level;
             // Height factor: a random 0.625–0.875 plus 0.1 per level. It is applied to the y scale
             // only, with enemies stretched 1.6× instead of 1.3×.
             sizeparameter = (Random.value + 2.5f) / 4.0f + 0.1f * user_fighter_level;
@@ -123,10 +123,10 @@ public class people_ctl : MonoBehaviour
             ai_fighter_level = g_platoon_ctl.GetComponent<platoon_ctl>().fighter_level;
 
             initial_distance_to_boss = Vector3.Distance(new Vector3(g_platoon_ctl.transform.position.x, 0, g_platoon_ctl.transform.position.z), new Vector3(this.transform.position.x, 0, this.transform.position.z));
-            fighter_life    = (float)100.0f * ai_fighter_level;
-            enemy_fighter_strength = (float)100 * user_fighter_level;
-            fighter_defense = (float)100.0f * ai_fighter_level;
-            fighter_stamina = (float)(100.0f * ai_fighter_level);
+            fighter_life    = 100.0f * ai_fighter_level;
+            enemy_fighter_strength = 100.0f * user_fighter_level;
+            fighter_defense = 100.0f * ai_fighter_level;
+            fighter_stamina = 100.0f * ai_fighter_level;
             sizeparameter = (Random.value + 2.5f) / 4.0f + 0.1f * ai_fighter_level;
             move_speed      = 1.8f + ai_fighter_level * 0.2f;
 
