@@ -194,11 +194,7 @@ public class boss_collision_ctl : MonoBehaviour
         }
 
         
-        Vector3 temp_position1;
-        
-        temp_position1 = this.transform.position;
-        
-        if (temp_position1.y < 0.0f)
+        if (this.transform.position.y < 0.0f)
         {
             Debug.Log("Boss Died by Terrain Problem");
             

@@ -200,12 +200,6 @@ public class mycamera_ctl : MonoBehaviour
 		float horizontal_aroow = UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetAxisRaw ("Horizontal2");
 		float vertical_arrow = UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetAxisRaw ("Vertical2");
 
-		float normal_camera_height;
-		float normal_camera_angle;
-
-		normal_camera_height = 1000f * (0.2f - vertical_arrow);
-		normal_camera_angle = 100f * horizontal_aroow;
-
 		if(fog_end_distance <= 1000f)
 		{
 			
@@ -261,17 +255,6 @@ public class mycamera_ctl : MonoBehaviour
 				
 				target_rotaion_degree = g_target.transform.eulerAngles.y;
 				
-				
-				float px_diff, pz_diff;
-				
-				px_diff = g_target.transform.position.x - transform.position.x;
-				pz_diff = g_target.transform.position.z - transform.position.z;
-				
-				
-				
-				float borderLine = Mathf.Atan2(pz_diff, px_diff);
-				
-				float borderLine2 = borderLine * 57.29f + normal_camera_angle;
 				
 				float sampleheight;
 				

@@ -759,14 +759,12 @@ public class platoon_ctl : MonoBehaviour
 					k_num = g;
 					float offset_x = k_num * inter_distance;
 					float offset_z = h * inter_distance;
-					float offset_x_t = offset_x;
-					float offset_z_t = offset_z;
 
 					GameObject fighter;
 
 					// Fighters are spawned 4 units above the ground sampled at the boss position,
 					// so they drop onto the terrain instead of being embedded in it.
-					fighter = (GameObject)Instantiate( prefab_people, new Vector3( offset_x_t + original_x, 4 + boss_height, offset_z_t + original_z ), Quaternion.EulerAngles(new Vector3( 0f, 0f, 0f )));
+					fighter = (GameObject)Instantiate( prefab_people, new Vector3( offset_x + original_x, 4 + boss_height, offset_z + original_z ), Quaternion.EulerAngles(new Vector3( 0f, 0f, 0f )));
 					if (platoon_identify == 1) {
 						fighter.GetComponent<SpriteRenderer> ().color = user_fighter_color + new Color (Random.value * 0.2f, Random.value * 0.2f, Random.value * 0.2f); 
 						fighter.tag = "my_fighter";
@@ -2164,7 +2162,7 @@ public class platoon_ctl : MonoBehaviour
 				if(temp1 > 13f){
 					temp1 = 13f;
 				}
-				g_black_tower.transform.transform.eulerAngles = new Vector3(0f,90f + 1.5f*(temp1-3f)*(temp1-3f)/10f,-9.5f*(temp1-3f)*(temp1-3f)/10f);				}
+				g_black_tower.transform.eulerAngles = new Vector3(0f,90f + 1.5f*(temp1-3f)*(temp1-3f)/10f,-9.5f*(temp1-3f)*(temp1-3f)/10f);				}
 			//--taldatia 黒塔爆発
 			if( end_scene_enable_timer < 1.1f ){
 				// Each time band fires its explosion once: end_scene_exp_id must equal the
