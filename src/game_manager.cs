@@ -239,9 +239,8 @@ public class game_manager : MonoBehaviour
         gamegod_end_scene_working = 0;
         gamegod_first_lose_scene_working = 0;
 
-        // The loop bound must match the 1000-entry arrays above. A larger bound throws
-        // IndexOutOfRangeException.
-        for (int i= 0; i< 1000; i++)
+        // Both info arrays have the same length.
+        for (int i= 0; i< gamegod_my_fighter_info.Length; i++)
         {
             gamegod_my_fighter_info[i] = -1;
             gamegod_enemy_fighter_info[i] = -1;
