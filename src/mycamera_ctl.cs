@@ -197,7 +197,7 @@ public class mycamera_ctl : MonoBehaviour
 
 
 
-		float horizontal_aroow = UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetAxisRaw ("Horizontal2");
+		float horizontal_arrow = UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetAxisRaw ("Horizontal2");
 		float vertical_arrow = UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetAxisRaw ("Vertical2");
 
 		if(fog_end_distance <= 1000f)
@@ -221,9 +221,9 @@ public class mycamera_ctl : MonoBehaviour
 
 		// The watched view turns on only while the watched object is above y = 0, and it is
 		// checked again every frame.
-		Vector3 g_enemy_target_pos = g_watched_object.transform.position;
+		Vector3 watched_object_position = g_watched_object.transform.position;
 
-		if(g_enemy_target_pos.y > 0f)
+		if(watched_object_position.y > 0f)
 		{
 
 			watched_view_enable = 1;
@@ -251,9 +251,9 @@ public class mycamera_ctl : MonoBehaviour
 			if(enemy_view_enable == 0 && watched_view_enable == 0)
 			{
 				
-				float target_rotaion_degree;
+				float target_rotation_degree;
 				
-				target_rotaion_degree = g_target.transform.eulerAngles.y;
+				target_rotation_degree = g_target.transform.eulerAngles.y;
 				
 				
 				float sampleheight;
@@ -316,7 +316,7 @@ public class mycamera_ctl : MonoBehaviour
 				
 				// The stick swings the camera up to ±pi around the target's heading. 0.01745
 				// converts degrees to radians.
-				camera_angle = horizontal_aroow * 3.1415f + target_rotaion_degree*0.01745f;
+				camera_angle = horizontal_arrow * 3.1415f + target_rotation_degree*0.01745f;
 				
 				if(start_view_mode == 0)
 				{
