@@ -303,17 +303,17 @@ public class magic_fire_ctl : MonoBehaviour {
 				if ( target_display_timer < 0 ) 
 					target_display_timer = 0;
 			
-				float my_metro_range;
+				float landing_range;
 				float temp_target_position_x, temp_target_position_z;
 				
 				// Expected landing range from current speed; speed 20 gives 20 × 20 × 0.09 = 36
 				// units ahead along the unit's heading.
-				my_metro_range = meteo_speed * meteo_speed * 0.09f;
+				landing_range = meteo_speed * meteo_speed * 0.09f;
 				
 				// 0.01745 converts degrees to radians; sin and cos of the yaw give the x and z of
 				// the facing direction.
-				temp_target_position_x = g_my_boss.transform.position.x + my_metro_range * Mathf.Sin(g_my_boss.transform.eulerAngles.y * 0.01745f);
-				temp_target_position_z = g_my_boss.transform.position.z + my_metro_range * Mathf.Cos(g_my_boss.transform.eulerAngles.y * 0.01745f);
+				temp_target_position_x = g_my_boss.transform.position.x + landing_range * Mathf.Sin(g_my_boss.transform.eulerAngles.y * 0.01745f);
+				temp_target_position_z = g_my_boss.transform.position.z + landing_range * Mathf.Cos(g_my_boss.transform.eulerAngles.y * 0.01745f);
 				
 				g_meteo_target.transform.position = new Vector3(temp_target_position_x, transform.position.y , temp_target_position_z);
 				
@@ -322,9 +322,9 @@ public class magic_fire_ctl : MonoBehaviour {
 				
 				// A fast sine makes the marker blink, hidden about 40% of the time when the sine
 				// falls below -0.3.
-				float temp1 = Mathf.Sin( all_time * 38.243f);
+				float blink_wave = Mathf.Sin( all_time * 38.243f);
 				
-				if ( temp1 > -0.3f)
+				if ( blink_wave > -0.3f)
 				{
 					g_meteo_target.transform.position = new Vector3(temp_target_position_x, transform.position.y , temp_target_position_z);
 				}
@@ -335,7 +335,7 @@ public class magic_fire_ctl : MonoBehaviour {
 				}
 				
 				// Marker size grows with range; 36 units gives (5 + 36) / 50 = 0.82.
-				float temp_scale = (5f + my_metro_range) / 50f;
+				float temp_scale = (5f + landing_range) / 50f;
 				
 				g_meteo_target.transform.localScale = new Vector3(  temp_scale , temp_scale , temp_scale   );
 				

@@ -900,21 +900,21 @@ public class platoon_ctl : MonoBehaviour
 
 			if (command_panel_display_timer > 0f) {
 				command_panel_display_timer -= Time.deltaTime;
-				// abst is the time since the panel opened. During the first 0.3 s the panel grows
-				// from zero; during the last 0.3 s before the timer runs out it shrinks. Halfway
-				// in (abst = 0.15) the scale is (0.15, 0.2) and the offset is (120, 45).
-				float abst = command_panel_display_settime - command_panel_display_timer;
+				// open_time is the time since the panel opened. During the first 0.3 s the panel
+				// grows from zero; during the last 0.3 s before the timer runs out it shrinks.
+				// Halfway in (open_time = 0.15) the scale is (0.15, 0.2) and the offset is (120, 45).
+				float open_time = command_panel_display_settime - command_panel_display_timer;
 				float time_sub = 0.3f;
-				if(abst < time_sub){
+				if(open_time < time_sub){
 					// The sound status goes 0 → 1 on opening and 1 → 2 on closing, so each fast
 					// zing plays once per show. It resets to 0 when the panel is hidden.
 					if(command_panel_sound_status == 0){
 						command_panel_sound_status = 1;
 						sound_fast_zing.PlayOneShot(sound_fast_zing.clip);
 					}
-					g_ui_command_panel.transform.localScale = new Vector3(0.3f * abst /time_sub,0.4f * abst /time_sub,1f);
-					g_ui_command_panel.transform.localEulerAngles = new Vector3(0f,0f,5f - (time_sub - abst) * 100f);
-					g_ui_command_panel.transform.localPosition = command_panel_original_pos + new Vector3( 0 + (time_sub - abst)*800f, 0 + (time_sub - abst)*300f ,0f);
+					g_ui_command_panel.transform.localScale = new Vector3(0.3f * open_time /time_sub,0.4f * open_time /time_sub,1f);
+					g_ui_command_panel.transform.localEulerAngles = new Vector3(0f,0f,5f - (time_sub - open_time) * 100f);
+					g_ui_command_panel.transform.localPosition = command_panel_original_pos + new Vector3( 0 + (time_sub - open_time)*800f, 0 + (time_sub - open_time)*300f ,0f);
 				}else if((command_panel_display_timer < time_sub)&&(command_panel_display_timer > 0)){
 					if(command_panel_sound_status == 1){
 						command_panel_sound_status = 2;
@@ -932,18 +932,18 @@ public class platoon_ctl : MonoBehaviour
 			}
 			if (rescue_panel_display_timer > 0f) {
 				rescue_panel_display_timer -= Time.deltaTime;
-				float abst = rescue_panel_display_settime - rescue_panel_display_timer;
+				float open_time = rescue_panel_display_settime - rescue_panel_display_timer;
 				float time_sub = 0.3f;
-				if(abst < time_sub){
+				if(open_time < time_sub){
 					if(rescue_panel_sound_status == 0){
 						rescue_panel_sound_status = 1;
 						sound_fast_zing.PlayOneShot(sound_fast_zing.clip);
 					}
-					g_ui_rescue_panel.transform.localScale = new Vector3(0.3f * abst /time_sub,0.4f * abst /time_sub,1f);
+					g_ui_rescue_panel.transform.localScale = new Vector3(0.3f * open_time /time_sub,0.4f * open_time /time_sub,1f);
 					// The rescue panel uses the same 0.3 s grow and shrink animation. Its tilt
 					// starts near 356 degrees instead of 5, so it turns the other way.
-					g_ui_rescue_panel.transform.localEulerAngles = new Vector3(0f,0f,356f + (time_sub - abst) * 100f);
-					g_ui_rescue_panel.transform.localPosition = rescue_panel_original_pos + new Vector3( 0 + (time_sub - abst)*800f, 0 + (time_sub - abst)*300f ,0f);
+					g_ui_rescue_panel.transform.localEulerAngles = new Vector3(0f,0f,356f + (time_sub - open_time) * 100f);
+					g_ui_rescue_panel.transform.localPosition = rescue_panel_original_pos + new Vector3( 0 + (time_sub - open_time)*800f, 0 + (time_sub - open_time)*300f ,0f);
 				}else if((rescue_panel_display_timer < time_sub)&&(rescue_panel_display_timer > 0f)){
 					if(rescue_panel_sound_status == 1){
 						rescue_panel_sound_status = 2;
@@ -1039,12 +1039,12 @@ public class platoon_ctl : MonoBehaviour
 				// centre. A rise of more than 2 on one side together with a drop of more than 1 on
 				// the other marks a slope that will push the boss sideways 1.3 units on its next
 				// move.
-				float pwr_h_h = Terrain.activeTerrain.terrainData.GetInterpolatedHeight(( this.transform.position.x + this.transform.right.x + 250f) / Terrain.activeTerrain.terrainData.size.x ,( this.transform.position.z + this.transform.right.z + 250f) / Terrain.activeTerrain.terrainData.size.z) ;
-				float pwr_h_l = Terrain.activeTerrain.terrainData.GetInterpolatedHeight(( this.transform.position.x - this.transform.right.x + 250f) / Terrain.activeTerrain.terrainData.size.x ,( this.transform.position.z - this.transform.right.z + 250f) / Terrain.activeTerrain.terrainData.size.z) ;
-				float pwr_h_0 = Terrain.activeTerrain.terrainData.GetInterpolatedHeight(( this.transform.position.x + 250f) / Terrain.activeTerrain.terrainData.size.x ,( this.transform.position.z + 250f) / Terrain.activeTerrain.terrainData.size.z) ;
-				if((pwr_h_h - pwr_h_0 > 2) && (pwr_h_l - pwr_h_0 < -1)){
+				float height_right = Terrain.activeTerrain.terrainData.GetInterpolatedHeight(( this.transform.position.x + this.transform.right.x + 250f) / Terrain.activeTerrain.terrainData.size.x ,( this.transform.position.z + this.transform.right.z + 250f) / Terrain.activeTerrain.terrainData.size.z) ;
+				float height_left = Terrain.activeTerrain.terrainData.GetInterpolatedHeight(( this.transform.position.x - this.transform.right.x + 250f) / Terrain.activeTerrain.terrainData.size.x ,( this.transform.position.z - this.transform.right.z + 250f) / Terrain.activeTerrain.terrainData.size.z) ;
+				float height_centre = Terrain.activeTerrain.terrainData.GetInterpolatedHeight(( this.transform.position.x + 250f) / Terrain.activeTerrain.terrainData.size.x ,( this.transform.position.z + 250f) / Terrain.activeTerrain.terrainData.size.z) ;
+				if((height_right - height_centre > 2) && (height_left - height_centre < -1)){
 					wall_walk_status =  -1;
-				}else if((pwr_h_l - pwr_h_0 > 2) && (pwr_h_h - pwr_h_0 < -1)){
+				}else if((height_left - height_centre > 2) && (height_right - height_centre < -1)){
 					wall_walk_status = 1;
 				}
 
@@ -2158,11 +2158,11 @@ public class platoon_ctl : MonoBehaviour
 			//--taldatia 黒塔回転
 
 			if(end_scene_enable_timer > 3f){
-				float temp1 = end_scene_enable_timer;
-				if(temp1 > 13f){
-					temp1 = 13f;
+				float tower_tilt_time = end_scene_enable_timer;
+				if(tower_tilt_time > 13f){
+					tower_tilt_time = 13f;
 				}
-				g_black_tower.transform.eulerAngles = new Vector3(0f,90f + 1.5f*(temp1-3f)*(temp1-3f)/10f,-9.5f*(temp1-3f)*(temp1-3f)/10f);				}
+				g_black_tower.transform.eulerAngles = new Vector3(0f,90f + 1.5f*(tower_tilt_time-3f)*(tower_tilt_time-3f)/10f,-9.5f*(tower_tilt_time-3f)*(tower_tilt_time-3f)/10f);				}
 			//--taldatia 黒塔爆発
 			if( end_scene_enable_timer < 1.1f ){
 				// Each time band fires its explosion once: end_scene_exp_id must equal the
@@ -2686,8 +2686,8 @@ public class platoon_ctl : MonoBehaviour
 
 			// Higher barrier levels place the dome further ahead and higher: level 5 gives an
 			// offset of 2, so the dome sits 12 ahead and 12 up.
-			float temp_a = (game_manager.gamegod_my_ring_deffence - 1f)/2f;		// taldatia バリア
-			g_barrier.transform.position = g_my_body.transform.position + g_my_body.transform.forward * (10f+ temp_a) + new Vector3(0f,10f+temp_a,0f);
+			float barrier_offset = (game_manager.gamegod_my_ring_deffence - 1f)/2f;		// taldatia バリア
+			g_barrier.transform.position = g_my_body.transform.position + g_my_body.transform.forward * (10f+ barrier_offset) + new Vector3(0f,10f+barrier_offset,0f);
 			boss_ability -= defence_ability_comsure;
 		}
 	}
