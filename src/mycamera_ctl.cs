@@ -305,7 +305,7 @@ public class mycamera_ctl : MonoBehaviour
 					
 					
 					
-					Camera.main.fieldOfView = 60f;
+					Camera.main.fieldOfView = default_fov;
 					
 					
 				}

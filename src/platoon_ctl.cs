@@ -2727,7 +2727,7 @@ public class platoon_ctl : MonoBehaviour
 			// to 0.7 s, so it closes.
 			if (command_panel_display_timer <= 0f){
 				g_ui_command_panel.transform.localPosition = command_panel_original_pos;
-				command_panel_display_timer = 3f;
+				command_panel_display_timer = command_panel_display_settime;
 			}else{
 				command_panel_display_timer = 0.7f;
 			}
@@ -2756,7 +2756,7 @@ public class platoon_ctl : MonoBehaviour
 			}
 			if (rescue_panel_display_timer <= 0f){
 				g_ui_rescue_panel.transform.localPosition = rescue_panel_original_pos;
-				rescue_panel_display_timer = 3f;
+				rescue_panel_display_timer = rescue_panel_display_settime;
 			}else{
 				rescue_panel_display_timer = 0.7f;
 			}
